@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class HowToPlay : MonoBehaviour
+{
+
+    public GameObject rules;
+
+    void Start()
+    {
+        rules.gameObject.SetActive(false); //no começo desativa o gameobject rules
+    }
+
+
+    public void ShowRules()
+    {
+        Time.timeScale = 0f;
+        rules.gameObject.SetActive(true); //quando clica no botao "Play", ativa o gameobject rules
+    }
+
+    public void HideRules()
+    {
+        Time.timeScale = 1f;
+        rules.gameObject.SetActive(false);//quando clica no botao "X", desativa o gameobject rules
+    }
+
+
+
+
+
+}
