@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Upgrade : MonoBehaviour
+{
+    public int lvl = 1; //nivel do lane, define a força das esferas criadas nele
+}
