@@ -1,4 +1,4 @@
-// Stand-in do Unity: o laco do motor (mensagens por nome, Invoke e passos fixos de tempo de jogo)
+// Stand-in do Unity: o laco do motor (mensagens por nome, Invoke, passos fixos de tempo de jogo e fisica 2D simples)
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,6 +14,7 @@ public static class Engine
     internal static bool loading;
     static List<Component> toStart = new();
     static List<(MonoBehaviour who, string method, int at, int every)> invokes = new();
+    static HashSet<(CircleCollider2D, CircleCollider2D)> touching = new();
     static int now; //tempo de jogo, em passos fixos
 
     internal static List<GameObject> Active() => scene.Where(go => go.activeInHierarchy).ToList();
@@ -40,6 +41,7 @@ public static class Engine
         toDestroy.Clear();
         toStart.Clear();
         invokes.Clear();
+        touching.Clear();
     }
 
     internal static void Invoke(MonoBehaviour who, string method, float time, float repeatRate)
@@ -84,6 +86,7 @@ public static class Engine
         {
             Send(c, "FixedUpdate");
         }
+        Physics();
         foreach (var call in invokes.Where(call => call.at <= now).ToList())
         {
             invokes.Remove(call);
@@ -104,5 +107,41 @@ public static class Engine
         }
         toDestroy.Clear();
         StartPending();
+    }
+
+    // sem forcas: quando dois colisores passam a se sobrepor, os dois recebem Trigger (se um for gatilho) ou Collision
+    static void Physics()
+    {
+        List<CircleCollider2D> all = Active().Select(go => go.GetComponent<CircleCollider2D>()).Where(c => c != null).ToList();
+        HashSet<(CircleCollider2D, CircleCollider2D)> meeting = new();
+        for (int i = 0; i < all.Count; i++)
+        {
+            for (int j = i + 1; j < all.Count; j++)
+            {
+                CircleCollider2D a = all[i], b = all[j];
+                float dx = a.transform.position.x - b.transform.position.x, dy = a.transform.position.y - b.transform.position.y;
+                if (dx * dx + dy * dy < (a.radius + b.radius) * (a.radius + b.radius) && meeting.Add((a, b)) && !touching.Contains((a, b)))
+                {
+                    Meet(a, b);
+                    Meet(b, a);
+                }
+            }
+        }
+        touching = meeting;
+    }
+
+    static void Meet(Collider2D self, Collider2D other)
+    {
+        foreach (Component c in self.gameObject.components.ToList())
+        {
+            if (self.isTrigger || other.isTrigger)
+            {
+                Send(c, "OnTriggerEnter2D", other);
+            }
+            else
+            {
+                Send(c, "OnCollisionEnter2D", new Collision2D { gameObject = other.gameObject });
+            }
+        }
     }
 }

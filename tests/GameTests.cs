@@ -19,6 +19,8 @@ public class GameTests
 
     static Attacker[] Warriors => GameObject.Find("Attackers").GetComponentsInChildren<Attacker>();
 
+    static Miner[] Miners => GameObject.Find("Miners").GetComponentsInChildren<Miner>();
+
     [Fact]
     public void PlayStartsTheMatchAndPaysEachSecond()
     {
@@ -68,5 +70,91 @@ public class GameTests
         Assert.Contains("rules shown | paused", Play("Play", "wait 2"));
         Assert.Equal(0, Values.P1);
         Assert.Contains("rules hidden | running", Play("X"));
+    }
+
+    [Fact]
+    public void HutHiresAMinerThatWorksItsMine()
+    {
+        Values.P1 = 49;
+        Play("P1Hut", "P1Lane1");
+        Assert.Empty(Miners);
+        Assert.Equal(49, Values.P1);
+        Values.P1 = 50;
+        Assert.Contains("Miner P1 at (100,0) power 0 red alpha 0.5", Play("P1Lane1"));
+        string screen = Play("wait 4");
+        Assert.Empty(Miners);
+        Assert.Contains("P1 gold 0 (+4/s)", screen);
+        Assert.Contains("P1 mines Mine1 2 Mine2 1", screen);
+    }
+
+    [Fact]
+    public void EnemyWarriorsThatMeetBothFall()
+    {
+        Values.P1 = Values.P2 = 10;
+        Play("P1Barracks", "P1Lane1", "P2Lane1", "wait 6");
+        Assert.Equal(2, Warriors.Length);
+        Play("wait 1");
+        Assert.Empty(Warriors);
+    }
+
+    [Fact]
+    public void StrongerWarriorSurvivesAndWarriorsKillMiners()
+    {
+        Values.P1 = Values.P2 = 10;
+        Get<Upgrade>("P1Lane1").lvl = 3;
+        Play("P1Barracks", "P1Lane1", "P2Lane1", "wait 7");
+        Assert.Equal("P1", Warriors.Single().gameObject.tag);
+        Assert.Equal("2", Get<TextMeshProUGUI>("Attackers").text);
+        Play("Restart");
+        Values.P2 = 10;
+        Play("P2Lane1", "wait 10");
+        Values.P1 = 50;
+        Play("P1Hut", "P1Lane1", "wait 2");
+        Assert.Empty(Miners);
+        Assert.Equal(0, Get<Mine>("P1Lane1").Workers);
+    }
+
+    [Fact]
+    public void WarriorRaidsEnemyMine()
+    {
+        Values.P1 = 10;
+        string screen = Play("P1Barracks", "P1Lane1", "wait 10");
+        Assert.Contains("P2 gold 0 (+2/s)", screen);
+        Assert.Contains("P2 mines Mine1 0 Mine2 1", screen);
+    }
+
+    [Fact]
+    public void RaidTakesAllWorkersAndAMinerBringsOneBack()
+    {
+        Values.P1 = 100;
+        Play("P1Hut", "P1Lane1", "P1Lane1", "wait 4");
+        Assert.Equal(5, Values.P1Workers);
+        Values.P2 = 10;
+        Play("P2Lane1", "wait 10");
+        Assert.Equal(2, Values.P1Workers);
+        Values.P1 = 60;
+        Play("P1Barracks", "P1Lane1", "wait 2", "P1Hut", "P1Lane1", "wait 4");
+        Assert.Equal(1, Get<Mine>("P1Lane1").Workers);
+        Assert.Equal(3, Values.P1Workers);
+    }
+
+    [Fact]
+    public void WarriorPassesItsOwnMineAndUnits()
+    {
+        Values.P1 = 70;
+        Play("P1Hut", "P1Lane1", "P1Barracks", "P1Lane1", "P1Lane1", "wait 4");
+        Assert.Equal(2, Get<Mine>("P1Lane1").Workers);
+        Assert.Equal(new[] { 1, 1 }, Warriors.Select(w => w.power));
+    }
+
+    [Theory]
+    [InlineData("P1Lane2", 0, "Red Won!")]
+    [InlineData("P2Lane2", 10, "Blue Won!")]
+    public void WarriorAtEnemyBaseWins(string lane, int p2Gold, string winner)
+    {
+        Values.P1 = 10;
+        Values.P2 = p2Gold;
+        Assert.Contains("Winner: " + winner, Play("P1Barracks", lane, "wait 13"));
+        Assert.Equal(0, Time.timeScale);
     }
 }
