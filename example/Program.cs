@@ -113,7 +113,7 @@ public static class Program
         New("Body", unit.transform).AddComponent<Image>();
         if (unit.AddComponent<T>() is Attacker attacker)
         {
-            attacker.speed = 50;
+            attacker.speed = 20;
             Label("Power", unit.transform);
         }
         return unit;

@@ -82,15 +82,3 @@ namespace UnityEngine.SceneManagement
         }
     }
 }
-
-namespace UnityEngine.Advertisements
-{
-    public static class Advertisement
-    {
-        public static bool IsReady(string placementId) => false;
-
-        public static void Show(string placementId)
-        {
-        }
-    }
-}

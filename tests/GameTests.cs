@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using TMPro;
 using UnityEngine;
@@ -49,7 +51,7 @@ public class GameTests
         string screen = Play("P1Lane2");
         Assert.Contains("P1 gold 0", screen);
         Assert.Contains("Warrior P1 at (200,0) power 2 red alpha 0.5", screen);
-        Assert.Contains("Warrior P1 at (200,50) power 2", Play("wait 1"));
+        Assert.Contains("Warrior P1 at (200,20) power 2", Play("wait 1"));
     }
 
     [Fact]
@@ -58,9 +60,8 @@ public class GameTests
         string screen = Play("Play", "X", "wait 5");
         Assert.Contains("P2Barracks on green", screen);
         Assert.Contains("P2 gold 5", screen);
-        Attacker warrior = Warriors.Single();
-        Assert.Equal("P2", warrior.gameObject.tag);
-        Assert.Contains(warrior.transform.position, new[] { new Vector3(100, 551), new Vector3(200, 551), new Vector3(300, 551) });
+        Assert.Single(Warriors);
+        Assert.Matches(@"Warrior P2 at \([123]00,580\) power 1 blue alpha 0.5", screen);
     }
 
     [Fact]
@@ -91,7 +92,7 @@ public class GameTests
     public void EnemyWarriorsThatMeetBothFall()
     {
         Values.P1 = Values.P2 = 10;
-        Play("P1Barracks", "P1Lane1", "P2Lane1", "wait 6");
+        Play("P1Barracks", "P1Lane1", "P2Lane1", "wait 14.5");
         Assert.Equal(2, Warriors.Length);
         Play("wait 1");
         Assert.Empty(Warriors);
@@ -102,14 +103,14 @@ public class GameTests
     {
         Values.P1 = Values.P2 = 10;
         Get<Upgrade>("P1Lane1").lvl = 3;
-        Play("P1Barracks", "P1Lane1", "P2Lane1", "wait 7");
+        Play("P1Barracks", "P1Lane1", "P2Lane1", "wait 16");
         Assert.Equal("P1", Warriors.Single().gameObject.tag);
         Assert.Equal("2", Get<TextMeshProUGUI>("Attackers").text);
         Play("Restart");
         Values.P2 = 10;
-        Play("P2Lane1", "wait 10");
+        Play("P2Lane1", "wait 26");
         Values.P1 = 50;
-        Play("P1Hut", "P1Lane1", "wait 2");
+        Play("P1Hut", "P1Lane1", "wait 2.5");
         Assert.Empty(Miners);
         Assert.Equal(0, Get<Mine>("P1Lane1").Workers);
     }
@@ -118,7 +119,7 @@ public class GameTests
     public void WarriorRaidsEnemyMine()
     {
         Values.P1 = 10;
-        string screen = Play("P1Barracks", "P1Lane1", "wait 10");
+        string screen = Play("P1Barracks", "P1Lane1", "wait 24");
         Assert.Contains("P2 gold 0 (+2/s)", screen);
         Assert.Contains("P2 mines Mine1 0 Mine2 1", screen);
     }
@@ -130,10 +131,10 @@ public class GameTests
         Play("P1Hut", "P1Lane1", "P1Lane1", "wait 4");
         Assert.Equal(5, Values.P1Workers);
         Values.P2 = 10;
-        Play("P2Lane1", "wait 10");
+        Play("P2Lane1", "wait 24");
         Assert.Equal(2, Values.P1Workers);
         Values.P1 = 60;
-        Play("P1Barracks", "P1Lane1", "wait 2", "P1Hut", "P1Lane1", "wait 4");
+        Play("P1Barracks", "P1Lane1", "wait 3.5", "P1Hut", "P1Lane1", "wait 4");
         Assert.Equal(1, Get<Mine>("P1Lane1").Workers);
         Assert.Equal(3, Values.P1Workers);
     }
@@ -154,7 +155,26 @@ public class GameTests
     {
         Values.P1 = 10;
         Values.P2 = p2Gold;
-        Assert.Contains("Winner: " + winner, Play("P1Barracks", lane, "wait 13"));
+        Assert.Contains("Winner: " + winner, Play("P1Barracks", lane, "wait 31"));
         Assert.Equal(0, Time.timeScale);
+    }
+
+    [Fact]
+    public void RestartBringsAFreshMatch()
+    {
+        string start = Play("wait 0");
+        Values.P1 = 10;
+        Play("P1Barracks", "P1Lane2", "wait 24", "Play");
+        Assert.Equal(start, Play("Restart"));
+        Assert.Contains("P1 gold 9", Play("Play", "X", "wait 3"));
+    }
+
+    [Fact]
+    public void AdShowsTheVideoPlacement()
+    {
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        Play("Ad");
+        Assert.Contains("Ad shown: video", output.ToString());
     }
 }
