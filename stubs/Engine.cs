@@ -120,7 +120,12 @@ public static class Engine
             {
                 CircleCollider2D a = all[i], b = all[j];
                 float dx = a.transform.position.x - b.transform.position.x, dy = a.transform.position.y - b.transform.position.y;
-                if (dx * dx + dy * dy < (a.radius + b.radius) * (a.radius + b.radius) && meeting.Add((a, b)) && !touching.Contains((a, b)))
+                if (dx * dx + dy * dy >= (a.radius + b.radius) * (a.radius + b.radius))
+                {
+                    continue;
+                }
+                meeting.Add((a, b));
+                if (!touching.Contains((a, b))) //so quando a sobreposicao comeca
                 {
                     Meet(a, b);
                     Meet(b, a);
