@@ -62,7 +62,6 @@ public class GameObject : Object
         Add(new RectTransform()); //tudo fica em canvas
     }
 
-    public GameObject gameObject => this;
     public Transform transform => (Transform)components[0];
     public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 

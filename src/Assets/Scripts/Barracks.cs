@@ -14,8 +14,8 @@ public class Barracks : MonoBehaviour
     {
 
         GameObject tmpWarrior = Instantiate(warrior, where.transform.position, where.GetComponent<RectTransform>().rotation); //cria gameobject a partir do prefab
-        tmpWarrior.GetComponent<Attacker>().power = where.gameObject.GetComponentInChildren<Upgrade>().lvl; //define poder da esfera
-        tmpWarrior.gameObject.tag = this.gameObject.tag; //define tag como a mesma do Barracks
+        tmpWarrior.GetComponent<Attacker>().power = where.GetComponentInChildren<Upgrade>().lvl; //define poder da esfera
+        tmpWarrior.tag = this.gameObject.tag; //define tag como a mesma do Barracks
 
     }
 

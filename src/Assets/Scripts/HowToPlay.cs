@@ -7,20 +7,20 @@ public class HowToPlay : MonoBehaviour
 
     void Start()
     {
-        rules.gameObject.SetActive(false); //no começo desativa o gameobject rules
+        rules.SetActive(false); //no começo desativa o gameobject rules
     }
 
 
     public void ShowRules()
     {
         Time.timeScale = 0f;
-        rules.gameObject.SetActive(true); //quando clica no botao "Play", ativa o gameobject rules
+        rules.SetActive(true); //quando clica no botao "Play", ativa o gameobject rules
     }
 
     public void HideRules()
     {
         Time.timeScale = 1f;
-        rules.gameObject.SetActive(false);//quando clica no botao "X", desativa o gameobject rules
+        rules.SetActive(false);//quando clica no botao "X", desativa o gameobject rules
     }
 
 

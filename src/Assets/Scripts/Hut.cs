@@ -15,7 +15,7 @@ public class Hut : MonoBehaviour
     private void Spawn(GameObject where)
     {
         GameObject tmpMiner = Instantiate(miner, where.transform.position, where.GetComponent<RectTransform>().rotation); //cria gameobject a partir do prefab
-        tmpMiner.gameObject.tag = this.gameObject.tag; //define tag como a mesma do Hut
+        tmpMiner.tag = this.gameObject.tag; //define tag como a mesma do Hut
 
     }
 

@@ -20,7 +20,7 @@ public class Values : MonoBehaviour
     {
 
         InvokeRepeating("timeUpdate", 0.0f, 1.0f); //chama a função timeUpdate a cada segundo
-        playButton.gameObject.SetActive(false); //desativa o botao play
+        playButton.SetActive(false); //desativa o botao play
 
     }
 
